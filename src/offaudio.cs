@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class offaudio : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class rotatecars : MonoBehaviour
+{
+	public float rotatespeed = 2f;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		// Degrees per second about local Y; 2 gives one turn every 180 seconds.
+		base.transform.Rotate(0f, rotatespeed * Time.deltaTime, 0f);
+	}
+}

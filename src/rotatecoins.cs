@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class rotatecoins : MonoBehaviour
+{
+	public float rotatespeed = 2f;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+}
