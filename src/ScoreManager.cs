@@ -16,7 +16,6 @@ public class ScoreManager : MonoBehaviour
 
     private void Awake()
     {
-        // Set in Awake, as SoundManager does: each new instance replaces the previous one.
         instance = this;
     }
 }
