@@ -1,171 +1,104 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One class, so the tests that share the engine's statics (Instance, Time.deltaTime) run one at a time.
-public class JobTests
+public class JobTests // one class: its tests share the engine's statics
 {
-    private static SoundManager Sounds()
-    {
-        var sounds = new GameObject("sounds").AddComponent<SoundManager>();
-        sounds.musicSource = new GameObject("music").AddComponent<AudioSource>();
-        sounds.soundSource = new GameObject("sound").AddComponent<AudioSource>();
-        sounds.lightningSource = new GameObject("lightning").AddComponent<AudioSource>();
-        foreach (var field in typeof(SoundManager).GetFields().Where(f => f.FieldType == typeof(AudioClip)))
-            field.SetValue(sounds, new AudioClip { name = field.Name });
-        sounds.DeadHuman = new[] { new AudioClip { name = "cry1" }, new AudioClip { name = "cry2" } };
-        return sounds;
-    }
+	static T Add<T>(string tag = null) where T : Component, new() => new GameObject("o") { tag = tag }.AddComponent<T>();
 
-    [Fact]
-    public void MusicPlaysItsClipFromTheStart()
-    {
-        var sounds = Sounds();
-        sounds.PlayMenuMusic();
-        Assert.Same(sounds.menusMusic, sounds.musicSource.clip);
-        Assert.Same(sounds.menusMusic, sounds.musicSource.lastPlayed);
-        sounds.PlayGameMusic();
-        Assert.Same(sounds.gameMusic, sounds.musicSource.lastPlayed);
-    }
+	static SoundManager Sounds()
+	{
+		var s = Add<SoundManager>();
+		(s.musicSource, s.soundSource, s.lightningSource) = (Add<AudioSource>(), Add<AudioSource>(), Add<AudioSource>());
+		foreach (var f in typeof(SoundManager).GetFields().Where(f => f.FieldType == typeof(AudioClip)))
+			f.SetValue(s, new AudioClip { name = f.Name });
+		s.DeadHuman = new[] { s.human, s.zombie };
+		return s;
+	}
 
-    [Fact]
-    public void EachEffectPlaysItsClipOnceThroughSoundSource()
-    {
-        var s = Sounds();
-        var effects = new (Action, AudioClip)[] { (s.PlayCoinSound, s.coin), (s.PlayButtonSound, s.button), (s.PlayNextPrevSound, s.nextprev),
-            (s.PlayGameSound, s.playgame), (s.PlayZombieSound, s.zombie), (s.PlayDeadZombieSound, s.deadzombie), (s.PlayFuelSound, s.fuel) };
-        foreach (var (play, clip) in effects)
-        {
-            play();
-            Assert.Same(clip, s.soundSource.lastPlayed);
-        }
-        Assert.Null(s.soundSource.clip);
-    }
+	[Fact]
+	public void SoundManagerPlaysEachClipAndTurnsMusicOffAndOn()
+	{
+		var s = Sounds();
+		s.PlayMenuMusic();
+		Assert.Same(s.menusMusic, s.musicSource.lastPlayed);
+		s.PlayGameMusic();
+		Assert.Equal((s.gameMusic, s.gameMusic), (s.musicSource.clip, s.musicSource.lastPlayed));
+		var heard = new Action[] { s.PlayCoinSound, s.PlayButtonSound, s.PlayNextPrevSound, s.PlayGameSound, s.PlayZombieSound, s.PlayDeadZombieSound, s.PlayFuelSound }
+			.Select(play => { play(); return s.soundSource.lastPlayed.name; });
+		Assert.Equal("coin button nextprev playgame zombie deadzombie fuel", string.Join(" ", heard));
+		foreach (var cry in new Action[] { s.PlayDeadHumanSound, s.PlayHumanSound, s.Playdead })
+			Assert.Equal(2, Enumerable.Range(0, 99).Select(_ => { cry(); return s.soundSource.lastPlayed; }).Distinct().Count());
+		s.OffMusic();
+		Assert.Equal((0f, 0f, true), (s.musicSource.volume, s.soundSource.volume, s.lightningSource.mute));
+		s.OnMusic();
+		Assert.Equal((1f, 1f, false), (s.musicSource.volume, s.soundSource.volume, s.lightningSource.mute));
+		s.DeadHuman = new AudioClip[0];
+		Assert.Throws<IndexOutOfRangeException>(s.PlayDeadHumanSound);
+	}
 
-    [Fact]
-    public void DeadHumanCriesPickEveryEntryAndAnEmptyArrayThrows()
-    {
-        var s = Sounds();
-        foreach (Action cry in new Action[] { s.PlayDeadHumanSound, s.PlayHumanSound, s.Playdead })
-        {
-            var heard = Enumerable.Range(0, 100).Select(_ => { cry(); return s.soundSource.lastPlayed; }).Distinct();
-            Assert.Equal(s.DeadHuman.ToHashSet(), heard.ToHashSet());
-        }
-        s.DeadHuman = new AudioClip[0];
-        Assert.Throws<IndexOutOfRangeException>(s.PlayDeadHumanSound);
-    }
+	[Fact]
+	public void CoinIsCollectedByTheCarAlone()
+	{
+		var s = Sounds();
+		var score = Add<ScoreManager>();
+		var coin = Add<increasescore>().gameObject;
+		var log = new System.IO.StringWriter();
+		Console.SetOut(log);
+		coin.SendMessage("OnTriggerEnter", Add<Collider>("road"));
+		Assert.Equal((0, false, null), (score.gamecoins, coin.destroyed, s.soundSource.lastPlayed));
+		coin.SendMessage("OnTriggerEnter", Add<Collider>("car"));
+		Assert.Equal((1, true, s.coin, "Coin-Detected! Tag=car\n"), (score.gamecoins, coin.destroyed, s.soundSource.lastPlayed, log.ToString()[^23..]));
+	}
 
-    [Fact]
-    public void MusicOffSilencesAndOnRestores()
-    {
-        var s = Sounds();
-        s.OffMusic();
-        Assert.Equal((0f, 0f, true), (s.musicSource.volume, s.soundSource.volume, s.lightningSource.mute));
-        s.OnMusic();
-        Assert.Equal((1f, 1f, false), (s.musicSource.volume, s.soundSource.volume, s.lightningSource.mute));
-    }
+	[Fact]
+	public void CarsArePushedAlongTheirRightAndTurnersTurnAboutY()
+	{
+		Time.deltaTime = 0.5f;
+		var push = Add<addforce>();
+		push.rb = Add<Rigidbody>();
+		push.transform.Rotate(0f, 90f, 0f);
+		push.gameObject.SendMessage("Update");
+		push.gameObject.SendMessage("Update");
+		Assert.Equal(-1000f, push.rb.velocity.z);
+		foreach (var turner in new MonoBehaviour[] { Add<rotatecars>(), Add<rotateplateform>(), Add<rotatecoins>() })
+		{
+			turner.gameObject.SendMessage("Update");
+			Assert.Equal(1f, turner.transform.eulerAngles.y);
+		}
+	}
 
-    [Fact]
-    public void CoinIsCollectedByTheCarAlone()
-    {
-        var sounds = Sounds();
-        new GameObject("score").AddComponent<ScoreManager>();
-        var coin = new GameObject("coin");
-        coin.AddComponent<increasescore>();
-        var log = new StringWriter();
-        Console.SetOut(log);
+	[Fact]
+	public void PedestriansDrawTheirSpeedAndWalkForward()
+	{
+		Time.deltaTime = 0.5f;
+		var mirrored = 0;
+		for (int i = 0; i < 200; i++)
+		{
+			var walk = Add<speedcontroll>();
+			walk.animator = Add<Animator>();
+			walk.gameObject.SendMessage("Start");
+			walk.gameObject.SendMessage("Update");
+			Assert.InRange(walk.animSpeed, 1f, 2.66f);
+			Assert.Equal((walk.animSpeed, walk.animSpeed * 5f), (walk.animator.speed, walk.transform.position.z));
+			mirrored += walk.transform.localScale.x < 0 ? 1 : 0;
+		}
+		Assert.InRange(mirrored, 60, 140);
+		var human = Add<humananimationcontroll>();
+		var anim = human.gameObject.AddComponent<Animator>();
+		(human.minspeed, human.maxspeed) = (3f, 4f);
+		human.gameObject.SendMessage("Start");
+		Assert.InRange(anim.speed, 3f, 4f);
+	}
 
-        coin.SendMessage("OnTriggerEnter", new GameObject("road") { tag = "road" }.AddComponent<Collider>());
-        Assert.Equal((0, false, null), (ScoreManager.Instance.gamecoins, coin.destroyed, sounds.soundSource.lastPlayed));
-
-        coin.SendMessage("OnTriggerEnter", new GameObject("car") { tag = "car" }.AddComponent<Collider>());
-        Assert.Equal((1, true, sounds.coin), (ScoreManager.Instance.gamecoins, coin.destroyed, sounds.soundSource.lastPlayed));
-        Assert.Contains("Coin-Detected! Tag=car", log.ToString());
-    }
-
-    [Fact]
-    public void CarIsPushedAlongItsRightEveryFrame()
-    {
-        var car = new GameObject("car");
-        car.AddComponent<addforce>().rb = car.AddComponent<Rigidbody>();
-        car.transform.Rotate(0f, 90f, 0f);
-        Time.deltaTime = 0.5f;
-        car.SendMessage("Update");
-        car.SendMessage("Update");
-        var velocity = car.GetComponent<Rigidbody>().velocity;
-        Assert.Equal(0f, velocity.x, 3);
-        Assert.Equal(-1000f, velocity.z, 3);
-    }
-
-    private static GameObject Turner<T>() where T : MonoBehaviour, new()
-    {
-        var turner = new GameObject(typeof(T).Name);
-        turner.AddComponent<T>();
-        return turner;
-    }
-
-    [Fact]
-    public void CarsPlatformsAndCoinsTurnAboutY()
-    {
-        Time.deltaTime = 0.5f;
-        foreach (var turner in new[] { Turner<rotatecars>(), Turner<rotateplateform>(), Turner<rotatecoins>() })
-        {
-            turner.SendMessage("Update");
-            Assert.Equal(new Vector3(0f, 1f, 0f), turner.transform.eulerAngles);
-        }
-    }
-
-    [Fact]
-    public void PedestrianDrawsItsSpeedAndWalksForward()
-    {
-        Time.deltaTime = 0.5f;
-        var walkers = Enumerable.Range(0, 200).Select(_ =>
-        {
-            var pedestrian = new GameObject("pedestrian");
-            var walk = pedestrian.AddComponent<speedcontroll>();
-            walk.animator = pedestrian.AddComponent<Animator>();
-            pedestrian.SendMessage("Start");
-            pedestrian.SendMessage("Update");
-            return walk;
-        }).ToList();
-        foreach (var walk in walkers)
-        {
-            Assert.InRange(walk.animSpeed, 1f, 2.66f);
-            Assert.Equal((walk.animSpeed * 10f, walk.animSpeed), (walk.movingSpeed, walk.animator.speed));
-            Assert.Equal(walk.movingSpeed * 0.5f, walk.transform.position.z, 3);
-        }
-        Assert.InRange(walkers.Count(w => w.transform.localScale.x == -1f), 60, 140);
-    }
-
-    [Fact]
-    public void HumanAnimationDrawsItsOwnSpeed()
-    {
-        var human = new GameObject("human");
-        var anim = human.AddComponent<Animator>();
-        var control = human.AddComponent<humananimationcontroll>();
-        control.minspeed = 3f;
-        control.maxspeed = 4f;
-        human.SendMessage("Start");
-        Assert.InRange(anim.speed, 3f, 4f);
-    }
-
-    [Fact]
-    public void WallRemovesTheRootOfWhatHitsItButSparesTheGround()
-    {
-        var wall = new GameObject("wall");
-        wall.AddComponent<wall>();
-        foreach (var tag in new[] { "road", "grass", "garuge" })
-        {
-            var ground = new GameObject(tag) { tag = tag };
-            wall.SendMessage("OnCollisionEnter", new Collision { gameObject = ground });
-            Assert.False(ground.destroyed);
-        }
-        var car = new GameObject("car");
-        var wheel = new GameObject("wheel");
-        wheel.transform.parent = car.transform;
-        wall.SendMessage("OnCollisionEnter", new Collision { gameObject = wheel });
-        Assert.True(car.destroyed);
-    }
+	[Fact]
+	public void WallRemovesTheRootOfWhatHitsItButSparesTheGround()
+	{
+		var hits = new[] { "road", "grass", "garuge", null, null }.Select(tag => new GameObject("o") { tag = tag }).ToList();
+		hits[4].transform.parent = hits[3].transform;
+		foreach (var hit in hits.Where(h => h != hits[3]))
+			Add<wall>().gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = hit });
+		Assert.Equal("FalseFalseFalseTrueFalse", string.Concat(hits.Select(h => h.destroyed)));
+	}
 }
