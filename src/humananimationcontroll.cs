@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class humananimationcontroll : MonoBehaviour
@@ -14,7 +13,7 @@ public class humananimationcontroll : MonoBehaviour
 		anim = GetComponent<Animator>();
 		anim = GetComponent<Animator>();
 		// Each instance gets its own speed, so pedestrians don't animate in step.
-		anim.speed = UnityEngine.Random.Range(minspeed, maxspeed);
+		anim.speed = Random.Range(minspeed, maxspeed);
 	}
 
 	private void Update()

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class increasescore : MonoBehaviour
@@ -19,7 +18,7 @@ public class increasescore : MonoBehaviour
 			SoundManager.Instance.PlayCoinSound();
 			Debug.Log("Coin-Detected! Tag=" + other.gameObject.tag);
 			ScoreManager.Instance.gamecoins++;
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(base.gameObject);
 		}
 	}
 }

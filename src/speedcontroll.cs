@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class speedcontroll : MonoBehaviour
@@ -20,11 +19,11 @@ public class speedcontroll : MonoBehaviour
 	private void Start()
 	{
 		// Range(0, 100) yields 0 to 99, so about half the instances mirror on x.
-		if (UnityEngine.Random.Range(0, 100) < 50)
+		if (Random.Range(0, 100) < 50)
 		{
 			base.transform.localScale = new Vector3(0f - base.transform.localScale.x, base.transform.localScale.y, base.transform.localScale.z);
 		}
-		animSpeed = UnityEngine.Random.Range(minspeed, maxspeed);
+		animSpeed = Random.Range(minspeed, maxspeed);
 		// Walking follows animation speed; 1.5 gives 15 units per second.
 		movingSpeed = animSpeed * 10f;
 		animator.speed = animSpeed;

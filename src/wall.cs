@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class wall : MonoBehaviour
@@ -16,7 +15,7 @@ public class wall : MonoBehaviour
 		if (col.gameObject.tag != "road" && col.gameObject.tag != "grass" && col.gameObject.tag != "garuge")
 		{
 			// Removes the root, so touching any child collider deletes the whole object.
-			UnityEngine.Object.Destroy(col.transform.root.gameObject);
+			Destroy(col.transform.root.gameObject);
 		}
 	}
 }
