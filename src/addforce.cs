@@ -13,6 +13,6 @@ public class addforce : MonoBehaviour
 	private void Update()
 	{
 		// Impulse scaled by frame time keeps the push near power per second at any frame rate.
-		rb.AddForce(base.gameObject.transform.right * power * Time.deltaTime, ForceMode.Impulse);
+		rb.AddForce(gameObject.transform.right * power * Time.deltaTime, ForceMode.Impulse);
 	}
 }

@@ -18,7 +18,7 @@ public class increasescore : MonoBehaviour
 			SoundManager.Instance.PlayCoinSound();
 			Debug.Log("Coin-Detected! Tag=" + other.gameObject.tag);
 			ScoreManager.Instance.gamecoins++;
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

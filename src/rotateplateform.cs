@@ -11,6 +11,6 @@ public class rotateplateform : MonoBehaviour
 	private void Update()
 	{
 		// Degrees per second about local Y; 2 gives one turn every 180 seconds.
-		base.transform.Rotate(0f, rotatespeed * Time.deltaTime, 0f);
+		transform.Rotate(0f, rotatespeed * Time.deltaTime, 0f);
 	}
 }

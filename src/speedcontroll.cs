@@ -21,7 +21,7 @@ public class speedcontroll : MonoBehaviour
 		// Range(0, 100) yields 0 to 99, so about half the instances mirror on x.
 		if (Random.Range(0, 100) < 50)
 		{
-			base.transform.localScale = new Vector3(0f - base.transform.localScale.x, base.transform.localScale.y, base.transform.localScale.z);
+			transform.localScale = new Vector3(-transform.localScale.x, transform.localScale.y, transform.localScale.z);
 		}
 		animSpeed = Random.Range(minspeed, maxspeed);
 		// Walking follows animation speed; 1.5 gives 15 units per second.
@@ -31,6 +31,6 @@ public class speedcontroll : MonoBehaviour
 
 	private void Update()
 	{
-		base.transform.Translate(new Vector3(0f, 0f, 1f) * movingSpeed * Time.deltaTime);
+		transform.Translate(new Vector3(0f, 0f, 1f) * movingSpeed * Time.deltaTime);
 	}
 }
