@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class JobTests // one class: its tests share the engine's statics
+public class ScriptTests // one class: its tests share the engine's statics
 {
 	static T Add<T>(string tag = null) where T : Component, new() => new GameObject("o") { tag = tag }.AddComponent<T>();
 
